@@ -60,8 +60,50 @@ namespace WGLF3Lib {
 			this.Finalize();
 			System.GC.SuppressFinalize(this);
 		}
+
+		public void Finalize()
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if ((this.m_ConnectionPoint != null))
+				{
+					for (int i = 0; (i < this.m_aEventSinkHelpers.Count); i = (i + 1))
+					{
+						this.m_ConnectionPoint.Unadvise(((_IWGLF3ObjectEvents_SinkHelper)(this.m_aEventSinkHelpers[i])).m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
+		}
 	}
 
+    [Guid("1C649D61-4BEE-11D6-BFD5-0050041CAEED")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    public interface _IWGLF3ObjectEvents
+    {
+    }
+    
+    [ComEventInterface(typeof(_IWGLF3ObjectEvents), typeof(_IWGLF3ObjectEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _IWGLF3ObjectEvents_Event
+    {
+    }
+    
+    [Guid("1C649D5D-4BEE-11D6-BFD5-0050041CAEED")]
+    [CoClass(typeof(WGLF3ObjectClass))]
+    [ComImport()]
+    public interface WGLF3Object : IWGLF3Object, _IWGLF3ObjectEvents_Event
+    {
+    }
+    
     [Guid("1C649D5D-4BEE-11D6-BFD5-0050041CAEED")]
     [TypeLibType(TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
