@@ -28,7 +28,6 @@ namespace WGLF3Lib {
 		
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
 			System.Guid g_IID = new System.Guid(new byte[] {
 																																												97,
 																																												157,
@@ -46,8 +45,7 @@ namespace WGLF3Lib {
 																																												28,
 																																												174,
 																																												237});
-			this.m_ConnectionPointContainer.FindConnectionPoint(ref g_IID, out tmp);
-			this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref g_IID, out this.m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		
