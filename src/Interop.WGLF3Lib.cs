@@ -17,7 +17,7 @@ namespace WGLF3Lib {
         }
     }
 
-	internal sealed partial class _IWGLF3ObjectEvents_EventProvider: _IWGLF3ObjectEvents_Event , System.IDisposable
+	internal sealed class _IWGLF3ObjectEvents_EventProvider: _IWGLF3ObjectEvents_Event , System.IDisposable
 	{
 	
 		private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
